@@ -153,8 +153,8 @@ namespace TextTool.ToolControl {
 		}
 
 		private void PasteIntoSource() {
-			Source.Text = Clipboard.GetText();
 			Source.Focus();
+			Source.Text = Clipboard.GetText();
 			Source.SelectAll();
 		}
 
